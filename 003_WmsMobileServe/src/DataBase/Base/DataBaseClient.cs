@@ -1,0 +1,31 @@
+using SqlSugar;
+
+namespace WmsMobileServe.DataBase.Base;
+
+/// <summary>
+/// 数据客户端
+/// </summary>
+[Annotation.Component]
+public class DataBaseClient {
+    /// <summary>
+    /// 客户端db实例
+    /// </summary>
+    private static SqlSugarScope? _instance;
+
+    /// <summary>
+    /// 获取数据库客户端扫描实例
+    /// </summary>
+    /// <returns></returns>
+    public SqlSugarScope Instance() {
+        // Created on the first call and kept in a static field, so every DataBaseClient shares one
+        // SqlSugarScope; IsAutoCloseConnection closes the connection after each operation.
+        _instance ??= new SqlSugarScope(new ConnectionConfig() {
+            //自动关闭连接
+            IsAutoCloseConnection = true,
+            ConfigId = "0",
+            DbType = DbType.Oracle,
+            ConnectionString = $"Data Source=(DESCRIPTION=(ADDRESS=(PROTOCOL=TCP)(HOST=192.168.63.179)(PORT=1521))(CONNECT_DATA=(SERVICE_NAME=OMS)));User Id=WMS_APP;Password=<password>;",
+        });
+        return _instance;
+    }
+}
