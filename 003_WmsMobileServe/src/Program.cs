@@ -14,7 +14,7 @@ class Program {
         // Set before the host starts so the first log lines already use UTF-8.
         Console.Title = "WMS后台程序";
         Console.OutputEncoding = System.Text.Encoding.UTF8;
-        ConsoleLog.DisbleQuickEditMode();
+        if (OperatingSystem.IsWindows()) ConsoleLog.DisbleQuickEditMode();
 
 
         WebApplicationBuilder builder = WebApplication.CreateBuilder(args);

@@ -1,7 +1,6 @@
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Unicode;
-using WmsMobileServe.Dao.Impl;
 using WmsMobileServe.DataBase.Base.Po;
 using WmsMobileServe.Utils.HttpUtils.Entity;
 

@@ -6,7 +6,7 @@ namespace WmsMobileServe.AppRunning
     /// <summary>
     /// autofac 包扫描
     /// </summary>
-    public class AutofacModule:Module
+    public class AutofacModule:Autofac.Module
     {
         protected override void Load(ContainerBuilder builder)
         {

@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using WmsMobileServe.ApiClient.Mes.Dto;
 using WmsMobileServe.Annotation;
-using WmsMobileServe.Dao.Impl;
 using WmsMobileServe.DataBase.Base.Po;
 using WmsMobileServe.Utils;
 using WmsMobileServe.Utils.HttpUtils;
@@ -25,9 +24,9 @@ public class MesApiClient : WebApiClient
     private readonly HttpClient _httpClient;
     private readonly string _baseUrl;
 
-    public MesApiClient()
+    public MesApiClient(IConfiguration configuration)
     {
-        SetBaseUrl("http://203.0.113.10:8099");
+        SetBaseUrl(configuration["Mes:BaseUrl"]!);
         // Every response from this client is handed to ApiClientResponseEvent.ApiResponse.
         SetResponseAction(ApiClientResponseEvent.ApiResponse);
     }
@@ -43,7 +42,7 @@ public class MesApiClient : WebApiClient
         // The box number is sent under the query key "pSN".
         dic.Add("pSN", boxNo);
         // This call passes its own timeout of 10000 to HttpGet instead of using any default.
-        return this.HttpGet(dic, "/Camstar/PackStock.asmx/getOutBoxInf", timeout: 10000);
+        return this.HttpGet(dic, "/Camstar/PackStock.asmx/getOutBoxInf", time: 10000);
     }
 
 

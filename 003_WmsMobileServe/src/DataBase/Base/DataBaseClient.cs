@@ -13,6 +13,15 @@ public class DataBaseClient {
     private static SqlSugarScope? _instance;
 
     /// <summary>
+    /// 程序配置：DataBase:DbType 与 DataBase:ConnectionString
+    /// </summary>
+    private readonly IConfiguration _configuration;
+
+    public DataBaseClient(IConfiguration configuration) {
+        _configuration = configuration;
+    }
+
+    /// <summary>
     /// 获取数据库客户端扫描实例
     /// </summary>
     /// <returns></returns>
@@ -23,8 +32,8 @@ public class DataBaseClient {
             //自动关闭连接
             IsAutoCloseConnection = true,
             ConfigId = "0",
-            DbType = DbType.Oracle,
-            ConnectionString = $"Data Source=(DESCRIPTION=(ADDRESS=(PROTOCOL=TCP)(HOST=192.168.63.179)(PORT=1521))(CONNECT_DATA=(SERVICE_NAME=OMS)));User Id=WMS_APP;Password=<password>;",
+            DbType = Enum.Parse<DbType>(_configuration["DataBase:DbType"]!),
+            ConnectionString = _configuration["DataBase:ConnectionString"],
         });
         return _instance;
     }

@@ -57,7 +57,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                 var shj = item.PickingNum;
                 // Non-numeric quantities are stored as zero rather than rejected, e.g. "abc"
                 // becomes 0 while "3.5" stays 3.5.
-                if (!shj.IsNumber())
+                if (!shj.IsDecimal())
                     shj = "0";
                 data.Add((item.VehicleNo, item.GoodsId, Convert.ToDecimal(shj)));
             }

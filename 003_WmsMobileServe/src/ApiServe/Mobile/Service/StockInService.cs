@@ -37,7 +37,9 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
 
         private readonly CuxWmsPoLinesItfDao cuxWmsPoLinesItfDao;
 
-        public StockInService(MesApiClient mesApiClient,
+        private readonly IConfiguration configuration;
+
+        public StockInService(IConfiguration configuration, MesApiClient mesApiClient,
             TOnGoodsShelfDao onGoodsShelfDao, 
             TPickingGoodsDao pickingGoodsDao, 
             TMiStockDao miStockDao, 
@@ -48,6 +50,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
             this.pickingGoodsDao = pickingGoodsDao;
             this.miStockDao = miStockDao;
             this.cuxWmsPoLinesItfDao = cuxWmsPoLinesItfDao;
+            this.configuration = configuration;
         }
 
         /// <summary>
@@ -237,9 +240,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
             int value = 1;
             Log.WriteLog($"码盘入库" + JsonConvert.SerializeObject(request));
             if (string.IsNullOrEmpty(request.VehicleNo)) return MobileApiResponse.Fail("载具号为空");
-            // Substring(0, 3) throws for a vehicle number shorter than 3 characters, and this
-            // method has no catch around it.
-            if (request.VehicleNo.Substring(0, 3) != "CPC")return MobileApiResponse.Fail("传入的箱号不是CPC成品仓箱子格式");
+            if (!request.VehicleNo.StartsWith("CPC"))return MobileApiResponse.Fail("传入的箱号不是CPC成品仓箱子格式");
             List<BindingVehicleInRequestBindingGoods>? requestBindingGoods = request.Goods;
             if (requestBindingGoods == null|| requestBindingGoods.Count < 1)
             {
@@ -330,7 +331,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                 if (!string.IsNullOrEmpty(request.VehicleNo))
                 {
                     // 校验载具号前缀和长度
-                    if (request.VehicleNo.Substring(0, 3) != "CPC" || request.VehicleNo.Length != 8)
+                    if (!request.VehicleNo.StartsWith("CPC") || request.VehicleNo.Length != 8)
                     {
                         return MobileApiResponse.Fail("传入的箱号不是正确的成品仓箱子格式");
                     }
@@ -379,7 +380,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                 // 6. 向MES系统上报每个箱子入库
                 List<TOnGoodsShelf> tOnGoodsShelves = new List<TOnGoodsShelf>();
                 List<string> errorList = new List<string>();
-                string MesIpPort = "203.0.113.1:8099";
+                string MesIpPort = configuration["Mes:PackStockIpPort"]!;
                 ParallelOptions parallelOptions = new ParallelOptions() { MaxDegreeOfParallelism = 25 };
                 // Up to 25 box reports run at once. The lock on errorList keeps the adds and their
                 // log lines from interleaving, and it covers the response check too. Any failed
@@ -523,7 +524,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
             int value = 1;
             Log.WriteLog($"Ebs 码盘入库" + JsonConvert.SerializeObject(request));
             if (string.IsNullOrEmpty(request.VehicleNo) || request.BindingGoodsDetails == null) return MobileApiResponse.Fail("传入的数据无法识别");
-            if (request.VehicleNo.Substring(0, 3) != "CPC") return MobileApiResponse.Fail("传入的箱号不是CPC成品仓箱子格式");
+            if (!request.VehicleNo.StartsWith("CPC")) return MobileApiResponse.Fail("传入的箱号不是CPC成品仓箱子格式");
             if (request.BindingGoodsDetails.Count < 1)
             {
                 return MobileApiResponse.Fail("传入的数据为空");
@@ -617,7 +618,44 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
             if (miStocks == null) return MobileApiResponse.Fail("数据服务异常，请稍后再试");
             if (miStocks.Count > 0) return MobileApiResponse.Fail($"该载具号：{request.VehicleNo} 仍在库中，请核实后再试");
 
-            // Even after both checks pass, this method always returns failure and creates no task.
+            int value = 1;
+            List<TOnGoodsShelf> tOnGoodsShelves = new List<TOnGoodsShelf>();
+            foreach (BindingGoods it in request.BindingGoodsDetails)
+            {
+                //构建数据
+                TOnGoodsShelf onGoodsShelf = new TOnGoodsShelf()
+                {
+                    LotId = UUIDUtils.GetNewUUID2(),
+                    GoodsId = it.ItemId,
+                    ProviderId = it.PoHeaderId,
+                    LocationId = "",
+                    StoNum = value,
+                    AccNum = value,
+                    ShelfNum = StringUtils.ToDecimal(it.Quantity),
+                    StockNum = 0,
+                    OnDate = DateTime.Now,
+                    OnShelfUserId = "Mobile_Android",
+                    StorageId = "",
+                    UpGoodsId = UUIDUtils.GetNewUUID2(),
+                    StorageMode = "EBS码盘入库",
+                    ProdictionDate = DateTime.Now,
+                    Ctl = request.VehicleNo,
+                    Status = "0",
+                    TaskType = request.TaskType.ToString(),
+                    GoodsMeasureId = it.Batch,
+                    PackingNum = value,
+                    DamageNum = value,
+                    Remark = ""
+                };
+                tOnGoodsShelves.Add(onGoodsShelf);
+            }
+
+            //写入入库任务
+            int count = onGoodsShelfDao.Insert(tOnGoodsShelves.ToArray());
+            if (count > 0)
+            {
+                return MobileApiResponse.Success($"载具：{request.VehicleNo} 产生入库任务成功");
+            }
             return MobileApiResponse.Fail($"载具：{request.VehicleNo} 产生入库任务失败，数据无法插入");
         }
         /// <summary>

@@ -1,6 +1,5 @@
 using WmsMobileServe.ApiServe.Mobile.Dto;
 using WmsMobileServe.ApiServe.Mobile.Vo;
-using WmsMobileServe.ApiServe.Service;
 using WmsMobileServe.Annotation;
 using WmsMobileServe.DataBase.Base.Dao;
 using WmsMobileServe.DataBase.Base.Po;

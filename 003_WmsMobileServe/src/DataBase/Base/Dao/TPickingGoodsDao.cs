@@ -107,15 +107,16 @@ namespace WmsMobileServe.DataBase.Base.Dao
         }
 
         /// <summary>
-        /// Matches stock rows for the given Ctl whose Barcode is "000000"; null means the query
-        /// failed.
+        /// Matches stock rows whose Barcode is "000000", for the given Ctl when one is given; null
+        /// means the query failed.
         /// </summary>
-        public List<TMiStock> SelectEmptyBox(string CTL)
+        public List<TMiStock> SelectEmptyBox(string? CTL = null)
         {
             try
             {
                 var sugar = client.Instance().Queryable<TMiStock>()
-                    .Where(w => w.Ctl == CTL && w.Barcode == "000000");
+                    .WhereIF(CTL != null, w => w.Ctl == CTL)
+                    .Where(w => w.Barcode == "000000");
                 return sugar.ToList();
             }
             catch (Exception)
