@@ -33,7 +33,7 @@ public class DataBaseClient {
             IsAutoCloseConnection = true,
             ConfigId = "0",
             DbType = Enum.Parse<DbType>(_configuration["DataBase:DbType"]!),
-            ConnectionString = _configuration["DataBase:ConnectionString"],
+            ConnectionString = _configuration["DataBase:ConnectionString"]!,
         });
         return _instance;
     }
