@@ -46,9 +46,10 @@ internal sealed class EntityInfo
             var item = new T();
             for (int i = 0; i < fields.Length; i++)
             {
-                if (fields[i] == null || reader.IsDBNull(i)) continue;
-                var target = Nullable.GetUnderlyingType(fields[i]!.PropertyType) ?? fields[i]!.PropertyType;
-                fields[i]!.SetValue(item, Convert.ChangeType(reader.GetValue(i), target, CultureInfo.InvariantCulture));
+                var property = fields[i];
+                if (property == null || reader.IsDBNull(i)) continue;
+                var target = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                property.SetValue(item, Convert.ChangeType(reader.GetValue(i), target, CultureInfo.InvariantCulture));
             }
             list.Add(item);
         }

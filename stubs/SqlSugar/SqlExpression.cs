@@ -36,7 +36,7 @@ internal sealed class SqlExpression
                     bool equal = binary.NodeType == ExpressionType.Equal;
                     var (left, leftValue) = Operand(binary.Left);
                     var (right, rightValue) = Operand(binary.Right);
-                    if (left == null) (left, leftValue, right, rightValue) = (right, rightValue, left, leftValue);
+                    if (left == null) (left, right, rightValue) = (right, left, leftValue);
                     if (left == null) throw new NotSupportedException($"No column in {binary}");
                     if (right != null) return $"{left} {(equal ? "=" : "<>")} {right}";
                     if (rightValue == null) return $"{left} IS {(equal ? "" : "NOT ")}NULL";
