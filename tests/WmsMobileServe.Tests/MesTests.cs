@@ -1,3 +1,5 @@
+using Microsoft.Extensions.DependencyInjection;
+using WmsMobileServe.ApiClient.Mes;
 using Xunit;
 
 namespace WmsMobileServe.Tests;
@@ -34,6 +36,11 @@ public class MesTests
 
         var unknown = await _server.Get("/api/mobile/stockIn/getGoodsDetail?boxNo=NOSUCHBOX");
         Assert.Equal(400, (int)unknown["code"]!);
+
+        var sent = await _server.Services.GetRequiredService<MesApiClient>()
+            .HttpGetAsync(new Dictionary<string, object> { ["pSN"] = "MESBOX0002" }, "/Camstar/PackStock.asmx/getOutBoxInf");
+        Assert.True(sent.IsSend);
+        Assert.Contains("Succ:MESBOX0002|", sent.ResponseMsg);
     }
 
     [Fact]
@@ -63,8 +70,9 @@ public class MesTests
         Assert.StartsWith("上报mes失败", (string)unknown["message"]!);
         Assert.Empty(Tasks(vehicleNo));
 
-        var cycles = await _server.Post("/api/mobile/stockIn/bindingVehicleInMes", new { vehicleNo, inArea = "1", bindingGoods = new[] { Box("MESBOX0001", "2650"), Box("MESBOX0003", "2651") } });
-        Assert.Equal(400, (int)cycles["code"]!);
+        // Mixed cycles are refused before any box is reported to MES, so the box MES doesn't know goes unreported.
+        var cycles = await _server.Post("/api/mobile/stockIn/bindingVehicleInMes", new { vehicleNo, inArea = "1", bindingGoods = new[] { Box("MESBOX0001", "2650"), Box("NOSUCHBOX", "2651") } });
+        Assert.Equal((400, "有周期或者物料编号大于一种的情况，请检查后重新绑定"), ((int)cycles["code"]!, (string)cycles["message"]!));
         Assert.Empty(Tasks(vehicleNo));
 
         var shortNo = await _server.Post("/api/mobile/stockIn/bindingVehicleInMes", new { vehicleNo = "AB", inArea = "1", bindingGoods = new[] { Box("MESBOX0001", "2650") } });

@@ -18,6 +18,8 @@ public class ServerFixture : IDisposable
 
     public HttpClient Client { get; }
 
+    public IServiceProvider Services => _factory.Services;
+
     public ServerFixture()
     {
         _factory = new WebApplicationFactory<Program>().WithWebHostBuilder(builder => builder

@@ -100,8 +100,9 @@ public class StockInTests
         int header = Random.Shared.Next(1_000_000, int.MaxValue);
         long item = Random.Shared.NextInt64(1_000_000, long.MaxValue);
         _server.Sql("INSERT INTO CUX_WMS_PO_HEADES_ITF_ZH (PO_HEADER_ID, SEGMENT1) VALUES ($1, $2)", header, orderId);
+        // The order number is the header's SEGMENT1; a line's SEGMENT1 holds its item code.
         _server.Sql(@"INSERT INTO CUX_WMS_PO_LINES_ITF_ZH (PO_HEADER_ID, PO_LINE_ID, ITEM_ID, SEGMENT1, QUANTITY, QUANTITY_RECEIVED, CLOSED_CODE) VALUES
-            ($1, 1, $2, $3, 10, 10, 'OPEN'), ($1, 2, $2, $3, 10, 4, 'CLOSED'), ($1, 3, $2, $3, 10, 4, 'CLOSED_FOR_INVOICE')", header, item, orderId);
+            ($1, 1, $2, $3, 10, 10, 'OPEN'), ($1, 2, $2, $3, 10, 4, 'CLOSED'), ($1, 3, $2, $3, 10, 4, 'CLOSED_FOR_INVOICE')", header, item, "ITEM-" + item);
 
         var response = await _server.Post("/api/mobile/stockIn/getCanUseGoods", new { orderId, goodsId = item.ToString() });
         Assert.Equal(200, (int)response["code"]!);

@@ -24,7 +24,7 @@ public class MesApiClient : WebApiClient
     private readonly HttpClient _httpClient;
     private readonly string _baseUrl;
 
-    public MesApiClient(IConfiguration configuration)
+    public MesApiClient(IConfiguration configuration) : this(configuration["Mes:BaseUrl"]!)
     {
         SetBaseUrl(configuration["Mes:BaseUrl"]!);
         // Every response from this client is handed to ApiClientResponseEvent.ApiResponse.

@@ -57,7 +57,7 @@ public class WebApiClient {
         stopwatch.Start();
         try {
             var content = new StringContent(requestJson, encoding, "application/json");
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.DefaultRequestHeaders.Accept.Clear();
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // time is in milliseconds; the default 10 * 1000 gives a 10-second timeout.
@@ -67,7 +67,7 @@ public class WebApiClient {
             // Blocking waits wrap failures, including timeouts, in AggregateException, which the
             // catch below stores in Exception.
             task.Wait();
-            var response = task.Result;
+            using var response = task.Result;
             if (response.IsSuccessStatusCode) {
                 var readAsStringAsyncTask = response.Content.ReadAsStringAsync();
                 readAsStringAsyncTask.Wait();
@@ -129,9 +129,9 @@ public class WebApiClient {
         if (request != null) {
             foreach (var item in request) {
                 if (param.Length > 0) param += "&";
-                // Values are not URL-encoded; e.g. {a:1, b:"x"} gives "a=1&b=x", and a null value
+                // Values are URL-encoded; e.g. {a:1, b:"x&y"} gives "a=1&b=x%26y", and a null value
                 // gives "a=".
-                param += $"{item.Key}={item.Value}";
+                param += $"{item.Key}={Uri.EscapeDataString(item.Value?.ToString() ?? "")}";
             }
         }
         string requestUrl = _baseUrl + method + (string.IsNullOrEmpty(param) ? "" : "?" + param);
@@ -139,12 +139,12 @@ public class WebApiClient {
 
         stopwatch.Start();
         try {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.Timeout = new TimeSpan(0, 0, 0, 0, time);
             result.RequestTime = DateTime.Now;
             var task = client.GetAsync(requestUrl);
             task.Wait();
-            var response = task.Result;
+            using var response = task.Result;
             if (response.IsSuccessStatusCode) {
                 var readAsStringAsyncTask = response.Content.ReadAsStringAsync();
                 readAsStringAsyncTask.Wait();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -264,10 +265,10 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                 List<TMiStock>? miStocks = miStockDao.SelectWithVehicleNo(vehicleNo);
                 if (miStocks == null) return MobileApiResponse.Fail("数据服务异常，请稍后再试");
                 if (miStocks.Count > 0) return MobileApiResponse.Fail($"该载具号：{vehicleNo} 仍在库中，请核实后再试");
-                // A missing production batch defaults to 19970102, which is parsed below as
-                // yyyyMMdd. A non-empty value shorter than 8 characters or not a valid date
-                // throws.
-                if (string.IsNullOrEmpty(it.ProductData))
+                // A missing production batch, or one whose first 8 characters are not a yyyyMMdd
+                // date, defaults to 19970102, which is parsed below as yyyyMMdd.
+                if (string.IsNullOrEmpty(it.ProductData) || it.ProductData.Length < 8
+                    || !DateTime.TryParseExact(it.ProductData.Substring(0, 8), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out _))
                     it.ProductData = "19970102";
                 //构建数据                
                 TOnGoodsShelf onGoodsShelf = new TOnGoodsShelf()
@@ -343,21 +344,9 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
 
             // 2. 删除空托任务
             var emptyList = onGoodsShelfDao.SelectWithVehicleNo_Empty(request.VehicleNo);
-            // emptyList is not null-checked, unlike the other DAO results. Any existing
-            // empty-carrier task for this vehicle is deleted before the task and stock checks, so
-            // the checks at step 4 do not see it.
-            if (emptyList.Count > 0)
-            {
-                bool isDeleted = onGoodsShelfDao.DeleteWithVehicleNo(request.VehicleNo);
-                if (isDeleted)
-                {
-                    Log.WriteLog("删除成功！");
-                }
-                else
-                {
-                    Log.WriteLog("删除失败或没有匹配的记录。");
-                }
-            }
+            // emptyList is not null-checked, unlike the other DAO results. An existing
+            // empty-carrier task for this vehicle does not fail the check at step 4; it is deleted
+            // only after every check has passed, just before the new tasks are written.
 
                 // 3. 校验货物明细
                 if (request.BindingGoodsDetails == null || (request.BindingGoodsDetails.Count < 1 && request.InArea == "1"))
@@ -367,7 +356,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                 var existingTasks = onGoodsShelfDao.SelectWithVehicleNo(request.VehicleNo);
                 if (existingTasks == null)
                     return MobileApiResponse.Fail("数据服务异常，请稍后再试");
-                if (existingTasks.Count > 0)
+                if (emptyList.Count == 0 && existingTasks.Count > 0)
                     return MobileApiResponse.Fail($"该载具号：{request.VehicleNo} 存在入库任务，请核实后再试");
 
                 // 5. 检查库存记录
@@ -377,7 +366,15 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                 if (miStocks.Count > 0)
                     return MobileApiResponse.Fail($"该载具号：{request.VehicleNo} 仍在库中，请核实后再试");
 
-                // 6. 向MES系统上报每个箱子入库
+                // 6. 校验周期和物料编号合法性
+                var cyclenNos = request.BindingGoodsDetails.Select(x => x.Cycle).Distinct().Count();
+                var goodsIdNos = request.BindingGoodsDetails.Select(x => x.GoodsId).Distinct().Count();
+                bool isCycle = cyclenNos > 1;
+                bool isGoodsId = goodsIdNos > 1;
+                if (isCycle || isGoodsId)
+                    return MobileApiResponse.Fail("有周期或者物料编号大于一种的情况，请检查后重新绑定");
+
+                // 7. 向MES系统上报每个箱子入库
                 List<TOnGoodsShelf> tOnGoodsShelves = new List<TOnGoodsShelf>();
                 List<string> errorList = new List<string>();
                 string MesIpPort = configuration["Mes:PackStockIpPort"]!;
@@ -430,13 +427,6 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                 if (errorList.Count > 0)
                     return MobileApiResponse.Fail($"上报mes失败：{string.Join(",", errorList)}");
 
-                // 7. 校验周期和物料编号合法性
-                var cyclenNos = request.BindingGoodsDetails.Select(x => x.Cycle).Distinct().Count();
-                var goodsIdNos = request.BindingGoodsDetails.Select(x => x.GoodsId).Distinct().Count();
-                bool isCycle = cyclenNos > 1;
-                bool isGoodsId = goodsIdNos > 1;
-                if (isCycle || isGoodsId)
-                    return MobileApiResponse.Fail("有周期或者物料编号大于一种的情况，请检查后重新绑定");
                 // 8. 遍历货物明细
                 foreach (var box in request.BindingGoodsDetails)
                 {
@@ -484,6 +474,18 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                         INSTAND = request.port,
                     };
                     tOnGoodsShelves.Add(onGoodsShelf);
+                }
+                if (emptyList.Count > 0)
+                {
+                    bool isDeleted = onGoodsShelfDao.DeleteWithVehicleNo(request.VehicleNo);
+                    if (isDeleted)
+                    {
+                        Log.WriteLog("删除成功！");
+                    }
+                    else
+                    {
+                        Log.WriteLog("删除失败或没有匹配的记录。");
+                    }
                 }
                 // The success check depends on Insert returning the number of rows written. With
                 // zero rows the request ends in the failure message.
@@ -687,8 +689,9 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                     Log.WriteLog($"WCS调用MES 入库接口返回:{result}");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.WriteLog($"WCS调用MES 入库接口异常:{ex.Message}");
             }
 
             return result;

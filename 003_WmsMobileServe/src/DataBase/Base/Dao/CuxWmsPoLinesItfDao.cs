@@ -85,7 +85,7 @@ namespace WmsMobileServe.DataBase.Base.Dao
             {
                 ISugarQueryable<CuxWmsPoLinesItfView> query = client.Instance().SqlQueryable<CuxWmsPoLinesItf>(@"
                 SELECT a.*, b.SEGMENT1 AS SEGMENT FROM CUX_WMS_PO_LINES_ITF_ZH a 
-RIGHT JOIN CUX_WMS_PO_HEADES_ITF_ZH b ON a.PO_HEADER_ID = b.PO_HEADER_ID WHERE a.SEGMENT1 = @orderId AND a.ITEM_ID = @goodId AND (a.CLOSED_CODE = 'OPEN' OR a.CLOSED_CODE = 'CLOSED_FOR_INVOICE')
+RIGHT JOIN CUX_WMS_PO_HEADES_ITF_ZH b ON a.PO_HEADER_ID = b.PO_HEADER_ID WHERE b.SEGMENT1 = @orderId AND a.ITEM_ID = @goodId AND (a.CLOSED_CODE = 'OPEN' OR a.CLOSED_CODE = 'CLOSED_FOR_INVOICE')
                 ").AddParameters(new { orderId, goodId }).Select<CuxWmsPoLinesItfView>();
                 return query.ToList();
             }
