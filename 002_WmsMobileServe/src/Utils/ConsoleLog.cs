@@ -135,10 +135,9 @@ namespace WmsMobileServe.Utils
                 return;
             }
 
-            // One timestamp is taken per call, so every message in a batch shares it. "hh" is the
-            // 12-hour clock with no AM/PM marker, so 01:05 and 13:05 print the same; "ffff" adds
-            // ten-thousandths of a second.
-            string time = DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss ffff", CultureInfo.InvariantCulture);
+            // One timestamp is taken per call, so every message in a batch shares it. "HH" is the
+            // 24-hour clock; "ffff" adds ten-thousandths of a second.
+            string time = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss ffff", CultureInfo.InvariantCulture);
             foreach (var item in messages)
             {
                 if (ishowDate)

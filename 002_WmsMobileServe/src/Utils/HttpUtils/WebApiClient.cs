@@ -43,7 +43,7 @@ namespace WmsMobileServe.Utils.HttpUtils
             {
                 // A new client is made per call. new Uri(BaseUrl) throws when BaseUrl is unset,
                 // and that lands in the catch.
-                HttpClient httpClient = new HttpClient
+                using HttpClient httpClient = new HttpClient
                 {
                     BaseAddress = new Uri(BaseUrl),
                     Timeout = TimeSpan.FromMilliseconds(time)
@@ -58,9 +58,7 @@ namespace WmsMobileServe.Utils.HttpUtils
                 // IsSend is set before the network call, so true together with a set Exception
                 // means the failure came while sending or reading.
                 apiResponseInfo.IsSend = true;
-                // StringContent without an encoding or media type sends text/plain; charset=utf-8,
-                // not application/json.
-                HttpContent httpContent = new StringContent(newStr);
+                HttpContent httpContent = new StringContent(newStr, System.Text.Encoding.UTF8, "application/json");
                 // .Result blocks the calling thread. A timeout surfaces as an AggregateException
                 // caught below, and the HTTP status is never checked, so error pages are parsed
                 // like normal bodies.
@@ -82,8 +80,6 @@ namespace WmsMobileServe.Utils.HttpUtils
                 
                 apiResponseInfo.ResponseTime = DateTime.Now;
                 apiResponseInfo.UseTime = (apiResponseInfo.ResponseTime.Value - apiResponseInfo.RequestTime.Value).TotalMilliseconds;
-                // If an exception occurs before this line, the client is not disposed.
-                httpClient.Dispose();
                 if (ResponseAction != null && executeAction)
                 {
                     ResponseAction(apiResponseInfo);
@@ -115,19 +111,19 @@ namespace WmsMobileServe.Utils.HttpUtils
             };
             try
             {
-                HttpClient httpClient = new HttpClient
+                using HttpClient httpClient = new HttpClient
                 {
                     Timeout = TimeSpan.FromMilliseconds(time)
                 };
 
-                // Keys and values are not URL-encoded, so spaces, & or = in a value corrupt the
-                // query string. An empty dictionary sends the bare URL.
+                // Values are URL-encoded, so spaces, & or = in a value reach the server as they are.
+                // An empty dictionary sends the bare URL.
                 foreach (var item in request)
                 {
                     if (string.IsNullOrWhiteSpace(apiResponseInfo.RequestMsg))
-                        apiResponseInfo.RequestMsg = $"?{item.Key}={item.Value}";
+                        apiResponseInfo.RequestMsg = $"?{item.Key}={Uri.EscapeDataString(item.Value?.ToString() ?? "")}";
                     else
-                        apiResponseInfo.RequestMsg = $"{apiResponseInfo.RequestMsg}&{item.Key}={item.Value}";
+                        apiResponseInfo.RequestMsg = $"{apiResponseInfo.RequestMsg}&{item.Key}={Uri.EscapeDataString(item.Value?.ToString() ?? "")}";
                 }
 
                 apiResponseInfo.IsSend = true;
@@ -141,7 +137,6 @@ namespace WmsMobileServe.Utils.HttpUtils
                 apiResponseInfo.ResponseMsg = result;
                 apiResponseInfo.ResponseTime = DateTime.Now;
                 apiResponseInfo.UseTime = (apiResponseInfo.ResponseTime.Value - apiResponseInfo.RequestTime.Value).TotalMilliseconds;
-                httpClient.Dispose();
                 if (ResponseAction != null && executeAction)
                 {
                     ResponseAction(apiResponseInfo);

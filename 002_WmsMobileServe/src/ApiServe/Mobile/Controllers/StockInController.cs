@@ -123,9 +123,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Controllers
             }
             // Overwrites GoodsId with the goods description taken from the reply.
             goodsDetailResp.GoodsId = goodsDetailResp.GoodsDesc;
-            // Only code 0 and a message are returned on success; goodsDetailResp is not passed to
-            // the response.
-            return new MobileApiResponse<GetGoodsDetailResp>(0, "请求成功");
+            return new MobileApiResponse<GetGoodsDetailResp>(0, "请求成功") { Data = goodsDetailResp };
         }
 
 

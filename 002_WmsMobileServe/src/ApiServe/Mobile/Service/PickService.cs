@@ -40,7 +40,7 @@ public class PickService
         try
         {
             if (CuxWmsPickingGoodStaticManager.pickingGoodsDao.PickComplete(
-                    request.Select(c => (c.BindingVehicleCode, c.AllotGoodsCode, c.PickNum)).ToList()))
+                    request.Select(c => (c.VehicleNo, c.GoodsId, c.PickingNum.ToDecimal())).ToList()))
             {
                 pickData.PICK_STS = "W";
                 return MobileApiResponse.Success();

@@ -193,7 +193,7 @@ public class StockInService
             #endregion
             
             #region 查询数据信息
-            tOnGoodsShelfs =
+            var boundShelfs =
                 CuxWmsOnGoodsStaticManager.onGoodsShelfDao.SelectWithVehicleNo(request
                     .VehicleNo);
 
@@ -206,8 +206,8 @@ public class StockInService
             
             // The key reuses the vehicle's first existing row (vendor+warehouse+location); with no
             // rows it is empty.
-            var key = tOnGoodsShelfs is { Count: > 0 }
-                ? $"{tOnGoodsShelfs[0].VENDOR_ID}{tOnGoodsShelfs[0].RECEIVE_WAREHOUSE_ID}{tOnGoodsShelfs[0].SHIP_TO_LOCATION_ID}"
+            var key = boundShelfs is { Count: > 0 }
+                ? $"{boundShelfs[0].VENDOR_ID}{boundShelfs[0].RECEIVE_WAREHOUSE_ID}{boundShelfs[0].SHIP_TO_LOCATION_ID}"
                 : "";
             #endregion
             
@@ -254,9 +254,9 @@ public class StockInService
                     DATE_DISPATCH = DateTime.Now,
                     DISPATCH_WORKER_ID = new(),
                     DATA_STATUS = "0",
-                    TASK_NO = tOnGoodsShelfs.First().ONGOODSSHELF_TASK_NO,
-                    APPLY_WORKER_ID = tOnGoodsShelfs.First().CREATED_NAME,
-                    DATE_CREATE = tOnGoodsShelfs.First().CREATED_DATE,
+                    TASK_NO = boundShelfs.FirstOrDefault()?.ONGOODSSHELF_TASK_NO,
+                    APPLY_WORKER_ID = boundShelfs.FirstOrDefault()?.CREATED_NAME,
+                    DATE_CREATE = boundShelfs.FirstOrDefault()?.CREATED_DATE,
                     INDUSTRY = stockModelMes.mrpCotroller,
                     STORAGE_CODE = stockModelMes.storage
                     
@@ -277,7 +277,8 @@ public class StockInService
                         "I" => "ZC09",
                         "J" => "ZC10",
                         "K" => "ZC11",
-                        "L" => "ZC12"
+                        "L" => "ZC12",
+                        _ => box.CargoSpaceId
                     },
                     ORGANIZATION_ID = ServeDictionary.OrgId,
                     
@@ -345,7 +346,7 @@ public class StockInService
 
             #region 保存数据
             // Notices without a production lot insert new rows; notices with one update existing
-            // rows through InsertWithCux.
+            // rows and insert the new ones through InsertWithCux.
             if (trkWareNotice.First().ProducLotId is null &&
                 !(CuxWmsOnGoodsStaticManager.onGoodsShelfDao.Insert(tOnGoodsShelfs.ToArray()) > 0))
                 return MobileApiResponse.Fail("绑定失败");
@@ -406,7 +407,7 @@ public class StockInService
                 return MobileApiResponse.Fail("未找到RK打印任务单！");
             }
 
-            tOnGoodsShelfs =
+            var boundShelfs =
                 CuxWmsOnGoodsStaticManager.onGoodsShelfDao.SelectWithVehicleNo(request.VehicleNo) ?? new List<TOnGoodsShelf>();
             
             var cuxRelatedBoxNumbers = new List<CuxRelatedBoxNumber>();
@@ -417,8 +418,8 @@ public class StockInService
             // The key reuses the vehicle's first row (location+warehouse+vendor). With no rows it
             // is built as organization + "000" + provider. The field order differs from the MES
             // flow.
-            var key = tOnGoodsShelfs is { Count: > 0 }
-                ? $"{tOnGoodsShelfs[0].SHIP_TO_LOCATION_ID}{tOnGoodsShelfs[0].RECEIVE_WAREHOUSE_ID}{tOnGoodsShelfs[0].VENDOR_ID}"
+            var key = boundShelfs is { Count: > 0 }
+                ? $"{boundShelfs[0].SHIP_TO_LOCATION_ID}{boundShelfs[0].RECEIVE_WAREHOUSE_ID}{boundShelfs[0].VENDOR_ID}"
                 : $"{request.BindingGoodsDetails[0].ShipToOrganizationId}000{trkWareNotice[0].ProvoderId}";
             foreach (var trayCode in request.BindingGoodsDetails.ConvertAll(c=>c.RkBoxSubcode))
             {

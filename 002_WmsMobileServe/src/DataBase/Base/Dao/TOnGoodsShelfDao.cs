@@ -39,7 +39,11 @@ public class TOnGoodsShelfDao
         // Budget of checks: while it is above zero, a sign with no existing rows is skipped. Once
         // it is used up, the update runs even if no row matches.
         var i = 20;
-        while (CuxWmsOnGoodsStaticManager.onGoodsShelfSimpleClient.Context.Ado.UseTran(() =>
+        // A failed attempt is tried again after 200 ms, at most 5 times; then nothing is committed
+        // and false is returned.
+        var retries = 5;
+        string error;
+        while ((error = CuxWmsOnGoodsStaticManager.onGoodsShelfSimpleClient.Context.Ado.UseTran(() =>
                {
                    foreach (var item in onGoodsShelfs)
                    {
@@ -61,9 +65,16 @@ public class TOnGoodsShelfDao
                                     s.BOX_LABEL==value.Item3);
                        }
                    }
-               }).ErrorMessage is not null)
+                   // The new rows go in after the updates, so only the rows already stored are added to.
+                   CuxWmsOnGoodsStaticManager.onGoodsShelfSimpleClient.Insert(onGoodsShelfs.ToArray());
+               }).ErrorMessage) is not null && retries-- > 0)
             Thread.Sleep(200);
 
+        if (error is not null)
+        {
+            CuxWmsOnGoodsStaticManager.onGoodsShelfSimpleClient.Context.Ado.RollbackTran();
+            return false;
+        }
         CuxWmsOnGoodsStaticManager.onGoodsShelfSimpleClient.Context.Ado.CommitTran();
         return true;
     }
