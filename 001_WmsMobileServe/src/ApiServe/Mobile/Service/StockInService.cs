@@ -106,8 +106,9 @@ public class StockInService {
     public MobileApiResponse BindingVehicleInMes(BindingVehicleInReq request) {
         var body = BaseUtil.DepletePackaging(response => {
             var inService = GenericUtils.Singleton<StockInService>();
-            // Data can be null when GetCuxData fails, and the loop below then throws.
-            List<CuxWmsPoLinesItf> cuxWmsPoLinesItfs = inService.GetCuxData().Data;
+            // Data is null when GetCuxData finds no rows; the loop then runs zero times and the
+            // MES lookup below takes over.
+            List<CuxWmsPoLinesItf> cuxWmsPoLinesItfs = inService.GetCuxData().Data ?? [];
 
             // 本地数据库有车号数据，返回失败
             if (GenericUtils.Singleton<TOnGoodsShelfDao>().SelectWithVehicleNo(request.VehicleNo).Count > 0) {
@@ -139,8 +140,8 @@ public class StockInService {
                         wareNoticeTabList.Add(wmsClient.GetRkw04FromMesResAsset(MesResBoxUtils.WithOperationId(getThingCodeRes, operationId++), trkTab));
                     }
                 } catch (Exception) {
-                    // The first exception ends the loop, keeping only the lines gathered so far.
-                    break;
+                    // A line whose lookup throws is skipped; the remaining lines are still read.
+                    continue;
                 }
             }
 
@@ -157,7 +158,7 @@ public class StockInService {
 
             // Both branches above lead here, so an empty list is passed on when neither source
             // found anything.
-            bool resMesUp = wmsClient.CreateLogRKN01(wareNoticeTabList, EnumCtl.EMPTY_P24);
+            bool resMesUp = wmsClient.CreateLogRKN01(wareNoticeTabList, EnumCtl.MES_OUT_WH);
             if (resMesUp == false) {
                 // EBS 入库数据下载通知到WMS完成-失败
                 UpdateLogItfRes markErrRes = SapPelneviaApi.UpdateLogItf(new UpdateLogItfReq() {
@@ -229,9 +230,9 @@ public class StockInService {
     public MobileApiResponse BindingVehicleInEbs(BindingVehicleInEbsReq request) {
         var body = BaseUtil.DepletePackaging(response => {
             var inService = GenericUtils.Singleton<StockInService>();
-            List<CuxWmsPoLinesItf> cuxWmsPoLinesItfs = inService.GetCuxData().Data;
-            // Data is null when GetCuxData fails, so this check throws instead of returning the
-            // fail reply.
+            List<CuxWmsPoLinesItf> cuxWmsPoLinesItfs = inService.GetCuxData().Data ?? [];
+            // Data is null when GetCuxData finds no rows, which this check answers with the fail
+            // reply.
             if (cuxWmsPoLinesItfs.Count == 0) {
                 return response.Fail(EnumInfo.CuxSearchFindNoData).GetData();
             }
