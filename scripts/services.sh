@@ -1,5 +1,5 @@
 # Sourced by test.sh and start.sh with a database name: installs PostgreSQL from Debian's packages if
-# missing, starts it, makes the role and that database, loads 003's schema, starts the MES stand-in
+# missing, starts it, makes the role and that database, loads the schema, starts the MES stand-in
 # (stubs/Mes) in the background on 127.0.0.1:8099, and exports the settings that point the server at
 # both. MES_PID is set when this call started the stand-in.
 DB_NAME=$1
@@ -13,7 +13,7 @@ read -r PG_VERSION PG_CLUSTER PG_PORT PG_STATUS _ < <(pg_lsclusters -h | head -n
 as_postgres() { runuser -u postgres -- psql -p "$PG_PORT" -v ON_ERROR_STOP=1 -qtA "$@"; }
 [ -n "$(as_postgres -c "SELECT 1 FROM pg_roles WHERE rolname = 'wms'")" ] || as_postgres -c "CREATE ROLE wms LOGIN PASSWORD 'wms'"
 [ -n "$(as_postgres -c "SELECT 1 FROM pg_database WHERE datname = '$DB_NAME'")" ] || as_postgres -c "CREATE DATABASE $DB_NAME OWNER wms"
-PGPASSWORD=wms psql -h 127.0.0.1 -p "$PG_PORT" -U wms -d "$DB_NAME" -v ON_ERROR_STOP=1 -q -f "$ROOT/003_WmsMobileServe/db/schema.sql"
+PGPASSWORD=wms psql -h 127.0.0.1 -p "$PG_PORT" -U wms -d "$DB_NAME" -v ON_ERROR_STOP=1 -q -f "$ROOT/WmsMobileServe/db/schema.sql"
 
 export DataBase__DbType=PostgreSQL
 export DataBase__ConnectionString="Host=127.0.0.1;Port=$PG_PORT;Database=$DB_NAME;Username=wms;Password=wms"

@@ -3,5 +3,5 @@
 set -e
 source "$(dirname "$0")/services.sh" wms
 trap '[ -z "$MES_PID" ] || kill "$MES_PID"' EXIT
-cd "$ROOT/003_WmsMobileServe"
+cd "$ROOT/WmsMobileServe"
 dotnet run
