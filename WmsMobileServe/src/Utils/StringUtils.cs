@@ -7,7 +7,7 @@ public static class StringUtils {
         }
         // Parses with the current culture, so decimal and group separators follow the machine's
         // locale.
-        return decimal.TryParse(value, out decimal value2);
+        return decimal.TryParse(value, out _);
     }
     public static bool IsNotDecimal(this string value) {
         return !value.IsDecimal();

@@ -13,8 +13,7 @@ public class XmlUtils {
 
             using StringReader sr = new StringReader(xmlString);
             XmlSerializer xmldes = new XmlSerializer(typeof(T));
-            T? userProfile = xmldes.Deserialize(sr) as T;
-            return userProfile;
+            return xmldes.Deserialize(sr) as T;
         }
         catch { }
         return null;

@@ -51,12 +51,11 @@ public class WebApiClient {
 
         // Base URL and method are joined as is, with no separator added.
         var requestUrl = _baseUrl + method;
-        var encoding = Encoding.UTF8;
         Stopwatch stopwatch = new Stopwatch();
         var requestJson = JsonConvert.SerializeObject(requestEntity);
         stopwatch.Start();
         try {
-            var content = new StringContent(requestJson, encoding, "application/json");
+            var content = new StringContent(requestJson, Encoding.UTF8, "application/json");
             using HttpClient client = new HttpClient();
             client.DefaultRequestHeaders.Accept.Clear();
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -124,7 +123,6 @@ public class WebApiClient {
     public ApiResponseInfo HttpGet(Dictionary<string, object?>? request, string method = "", int time = 10 * 1000, bool executeAction = true) {
         ApiResponseInfo result = new ApiResponseInfo() { RequestMethod = "GET" };
 
-        var encoding = Encoding.UTF8;
         string param = "";
         if (request != null) {
             foreach (var item in request) {

@@ -27,9 +27,9 @@ namespace WmsMobileServe.DataBase.Base.Dao
         {
             try
             {
-                var sugar = client.Instance().Queryable<TPickGoods>()
-                    .Where(w => w.VehicleNo == vehicleNo && w.Status == "6");
-                return sugar.ToList();
+                return client.Instance().Queryable<TPickGoods>()
+                    .Where(w => w.VehicleNo == vehicleNo && w.Status == "6")
+                    .ToList();
             }
             catch (Exception)
             {
@@ -45,9 +45,9 @@ namespace WmsMobileServe.DataBase.Base.Dao
         {
             try
             {
-                var sugar = client.Instance().Queryable<TPickGoods>()
-                    .Where(w => w.VehicleNo == vehicleNo);
-                return sugar.ToList();
+                return client.Instance().Queryable<TPickGoods>()
+                    .Where(w => w.VehicleNo == vehicleNo)
+                    .ToList();
             }
             catch (Exception)
             {
@@ -64,7 +64,7 @@ namespace WmsMobileServe.DataBase.Base.Dao
         {
             try
             {
-                var sugar = client.Instance().UseTran(() =>
+                var tran = client.Instance().UseTran(() =>
                 {
                     foreach (var item in pickData)
                     {
@@ -81,7 +81,7 @@ namespace WmsMobileServe.DataBase.Base.Dao
                             .ExecuteCommand();
                     }
                 });
-                return sugar.IsSuccess;
+                return tran.IsSuccess;
             }
             catch (Exception)
             {
@@ -114,10 +114,10 @@ namespace WmsMobileServe.DataBase.Base.Dao
         {
             try
             {
-                var sugar = client.Instance().Queryable<TMiStock>()
+                return client.Instance().Queryable<TMiStock>()
                     .WhereIF(CTL != null, w => w.Ctl == CTL)
-                    .Where(w => w.Barcode == "000000");
-                return sugar.ToList();
+                    .Where(w => w.Barcode == "000000")
+                    .ToList();
             }
             catch (Exception)
             {

@@ -25,10 +25,10 @@ namespace WmsMobileServe.DataBase.Base.Dao
         {
             try
             {
-                var sugar = client.Instance().Queryable<TRKWareNoticeTab>()
+                return client.Instance().Queryable<TRKWareNoticeTab>()
                     .Where(w => w.PurchaseId == orderId && w.GoodsId == goodsId)
-                    .OrderBy(o => o.PoLineId);
-                return sugar.ToList();
+                    .OrderBy(o => o.PoLineId)
+                    .ToList();
             }
             catch (Exception)
             {
