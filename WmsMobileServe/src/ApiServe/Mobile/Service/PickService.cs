@@ -54,12 +54,12 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
             List<(string, string, decimal?)> data = new List<(string, string, decimal?)>();
             foreach (var item in request)
             {
-                var shj = item.PickingNum;
+                var pickingNum = item.PickingNum;
                 // Non-numeric quantities are stored as zero rather than rejected, e.g. "abc"
                 // becomes 0 while "3.5" stays 3.5.
-                if (!shj.IsDecimal())
-                    shj = "0";
-                data.Add((item.VehicleNo, item.GoodsId, Convert.ToDecimal(shj)));
+                if (!pickingNum.IsDecimal())
+                    pickingNum = "0";
+                data.Add((item.VehicleNo, item.GoodsId, Convert.ToDecimal(pickingNum)));
             }
             var success = pickingGoodsDao.PickComplete(data);
             return success?Vo.MobileApiResponse.Success("完成"): Vo.MobileApiResponse.Fail("数据服务异常");

@@ -61,10 +61,6 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
         /// <returns></returns>
         public MobileApiResponse EmptyVehicleIn(EmptyVehicleInReq request)
         {
-            // Each empty carrier is registered as a single unit, so every count field is 1 and
-            // StockNum is 0.
-            int value = 1;
-
             if (string.IsNullOrEmpty(request.VehicleNo)) return MobileApiResponse.Fail("传入的载具号为空");
 
             //根据载具号查询是否存在任务，存在则不能进行操作
@@ -80,15 +76,17 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
             if (miStocks.Count > 0) return MobileApiResponse.Fail($"该载具号：{request.VehicleNo} 仍在库中，请核实后再试");
 
             //构建数据
+            // Each empty carrier is registered as a single unit, so every count field is 1 and
+            // StockNum is 0.
             TOnGoodsShelf onGoodsShelf = new TOnGoodsShelf()
             {
                 LotId = UUIDUtils.GetNewUUID2(),
                 GoodsId = "000000",
                 ProviderId = "恒达",
                 LocationId = "",
-                StoNum = value,
-                AccNum = value,
-                ShelfNum = value,
+                StoNum = 1,
+                AccNum = 1,
+                ShelfNum = 1,
                 StockNum = 0,
                 OnDate = DateTime.Now,
                 OnShelfUserId = "Mobile_Android",
@@ -106,8 +104,8 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                 Unit = "",
                 TaskType = "1", //1表示入库
                 GoodsMeasureId = UUIDUtils.GetNewUUID2(),
-                PackingNum = value,
-                DamageNum = value,
+                PackingNum = 1,
+                DamageNum = 1,
                 Remark = ""
             };
 
@@ -150,33 +148,33 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
             string data = resp.Data ?? "";
             // MES Data is expected as "<code>:<fields>", and only the text between the first and
             // second ':' is used. Any colon inside the field part cuts the remaining fields off.
-            string[] data1 = data.Split(':');
-            if (data1.Length < 2)
+            string[] codeAndFields = data.Split(':');
+            if (codeAndFields.Length < 2)
             {
                 return MobileApiResponse<GetGoodsDetailResp>.Fail($"MES返回的信息格式不正确，信息：{responseMsg}");
             }
-            string code = data1[0];
+            string code = codeAndFields[0];
             if (code != "Succ")
             {
                 return MobileApiResponse<GetGoodsDetailResp>.Fail($"MES返回箱子错误，信息：{responseMsg}");
             }
-            string data2 = data1[1];
-            string[] strings = data2.Split("|");
+            string fieldsText = codeAndFields[1];
+            string[] fields = fieldsText.Split("|");
             // At least 14 '|' fields are required, yet only indexes 1 through 12 are read. Index 0
             // and anything past 12 are ignored.
-            if (strings.Length < 14)
+            if (fields.Length < 14)
             {
-                return MobileApiResponse<GetGoodsDetailResp>.Fail($"MES返回的箱子信息参数数量不足，信息：{data2}");
+                return MobileApiResponse<GetGoodsDetailResp>.Fail($"MES返回的箱子信息参数数量不足，信息：{fieldsText}");
             }
-            string numPerBox = strings[1];
-            string goodsNum = strings[2];
-            string packetNum = strings[3];
-            string otherNum = strings[4];
+            string numPerBox = fields[1];
+            string goodsNum = fields[2];
+            string packetNum = fields[3];
+            string otherNum = fields[4];
             // All four quantities are checked as numbers before any conversion. This lets the
             // ToDecimal calls below run on validated text.
             if (StringUtils.IsNotNumber(numPerBox) || StringUtils.IsNotNumber(goodsNum) || StringUtils.IsNotNumber(packetNum) || StringUtils.IsNotNumber(otherNum))
             {
-                return MobileApiResponse<GetGoodsDetailResp>.Fail($"MES返回的箱子信息内的数量存在不是数字情况，信息：{data2}");
+                return MobileApiResponse<GetGoodsDetailResp>.Fail($"MES返回的箱子信息内的数量存在不是数字情况，信息：{fieldsText}");
             }
             //数据检查
             GetGoodsDetailResp getGoodsDetailResp = new GetGoodsDetailResp()
@@ -186,14 +184,14 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                 GoodsNum = StringUtils.ToDecimal(goodsNum),
                 PacketNum = StringUtils.ToDecimal(packetNum),
                 OtherNum = StringUtils.ToDecimal(otherNum),
-                GoodsId = strings[5],
-                SaleOrderNo = strings[6],
-                PacketLevel = strings[7],
-                Cycle = strings[8],
-                CustomSaleOrderNo = strings[9],
-                MinorWarehouseId = strings[10],
-                GoodsDesc = strings[11],
-                CustomerId = strings[12]
+                GoodsId = fields[5],
+                SaleOrderNo = fields[6],
+                PacketLevel = fields[7],
+                Cycle = fields[8],
+                CustomSaleOrderNo = fields[9],
+                MinorWarehouseId = fields[10],
+                GoodsDesc = fields[11],
+                CustomerId = fields[12]
             };
             return MobileApiResponse<GetGoodsDetailResp>.Success("SUCCESS",getGoodsDetailResp);
         }
@@ -222,8 +220,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
             foreach (var cuxWmsPoLines in cuxWmsPoLinesItfViews)
             {
                 int? count = cuxWmsPoLines.Quantity - cuxWmsPoLines.QuantityReceives;
-                int value = 0;
-                if (count > value && count != null)
+                if (count > 0 && count != null)
                 {
                     return MobileApiResponse<CuxWmsPoLinesItfView>.Success("查询成功", cuxWmsPoLines);
                 }
@@ -238,7 +235,6 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
         /// <returns></returns>
         public MobileApiResponse BindingVehicleIn(BindingVehicleInRequest request)
         {
-            int value = 1;
             Log.WriteLog($"码盘入库" + JsonConvert.SerializeObject(request));
             if (string.IsNullOrEmpty(request.VehicleNo)) return MobileApiResponse.Fail("载具号为空");
             if (!request.VehicleNo.StartsWith("CPC"))return MobileApiResponse.Fail("传入的箱号不是CPC成品仓箱子格式");
@@ -277,8 +273,8 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                     GoodsId = it.ItemId,
                     ProviderId = it.Segment1,
                     LocationId = "",
-                    StoNum = value,
-                    AccNum = value,
+                    StoNum = 1,
+                    AccNum = 1,
                     ShelfNum = Convert.ToInt32(it.Quantity),
                     StockNum = 0,
                     OnDate = DateTime.Now,
@@ -302,8 +298,8 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                     Unit = it.Unit,
                     TaskType = request.InArea,
                     GoodsMeasureId = it.Batch,
-                    PackingNum = value,
-                    DamageNum = value,
+                    PackingNum = 1,
+                    DamageNum = 1,
                     Remark = ""
                 };
                 tOnGoodsShelves.Add(onGoodsShelf);
@@ -326,7 +322,6 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
         {
             try
             {
-                const int value = 1;
                 Log.WriteLog("MES码盘入库 请求数据：" + JsonConvert.SerializeObject(request));
                 // 1. 基础参数校验
                 if (!string.IsNullOrEmpty(request.VehicleNo))
@@ -367,9 +362,9 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                     return MobileApiResponse.Fail($"该载具号：{request.VehicleNo} 仍在库中，请核实后再试");
 
                 // 6. 校验周期和物料编号合法性
-                var cyclenNos = request.BindingGoodsDetails.Select(x => x.Cycle).Distinct().Count();
+                var cycleNos = request.BindingGoodsDetails.Select(x => x.Cycle).Distinct().Count();
                 var goodsIdNos = request.BindingGoodsDetails.Select(x => x.GoodsId).Distinct().Count();
-                bool isCycle = cyclenNos > 1;
+                bool isCycle = cycleNos > 1;
                 bool isGoodsId = goodsIdNos > 1;
                 if (isCycle || isGoodsId)
                     return MobileApiResponse.Fail("有周期或者物料编号大于一种的情况，请检查后重新绑定");
@@ -467,8 +462,8 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                         Unit = "",
                         TaskType = request.InArea,
                         GoodsMeasureId = box.SaleOrderNo,
-                        PackingNum = value,
-                        DamageNum = value,
+                        PackingNum = 1,
+                        DamageNum = 1,
                         ScaleUnit = box.Cycle,
                         Remark = box.CustomSaleOrderNo,
                         INSTAND = request.port,
@@ -523,7 +518,6 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
         /// <returns></returns>
         public MobileApiResponse BindingVehicleInEbsOld(BindingVehicleInEbsOldReq request)
         {
-            int value = 1;
             Log.WriteLog($"Ebs 码盘入库" + JsonConvert.SerializeObject(request));
             if (string.IsNullOrEmpty(request.VehicleNo) || request.BindingGoodsDetails == null) return MobileApiResponse.Fail("传入的数据无法识别");
             if (!request.VehicleNo.StartsWith("CPC")) return MobileApiResponse.Fail("传入的箱号不是CPC成品仓箱子格式");
@@ -580,8 +574,8 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                     Unit = "",
                     TaskType = request.TaskType.ToString(),
                     GoodsMeasureId = it.SaleOrderNo,
-                    PackingNum = value,
-                    DamageNum = value,
+                    PackingNum = 1,
+                    DamageNum = 1,
                     ScaleUnit = it.Cycle,
                     Remark = ""
                 };
@@ -620,7 +614,6 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
             if (miStocks == null) return MobileApiResponse.Fail("数据服务异常，请稍后再试");
             if (miStocks.Count > 0) return MobileApiResponse.Fail($"该载具号：{request.VehicleNo} 仍在库中，请核实后再试");
 
-            int value = 1;
             List<TOnGoodsShelf> tOnGoodsShelves = new List<TOnGoodsShelf>();
             foreach (BindingGoods it in request.BindingGoodsDetails)
             {
@@ -631,8 +624,8 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                     GoodsId = it.ItemId,
                     ProviderId = it.PoHeaderId,
                     LocationId = "",
-                    StoNum = value,
-                    AccNum = value,
+                    StoNum = 1,
+                    AccNum = 1,
                     ShelfNum = StringUtils.ToDecimal(it.Quantity),
                     StockNum = 0,
                     OnDate = DateTime.Now,
@@ -645,8 +638,8 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
                     Status = "0",
                     TaskType = request.TaskType.ToString(),
                     GoodsMeasureId = it.Batch,
-                    PackingNum = value,
-                    DamageNum = value,
+                    PackingNum = 1,
+                    DamageNum = 1,
                     Remark = ""
                 };
                 tOnGoodsShelves.Add(onGoodsShelf);
@@ -663,17 +656,15 @@ namespace WmsMobileServe.ApiServe.Mobile.Service
         /// <summary>
         /// 发送 GET 请求
         /// </summary>
-        /// <param name="value">请求 URL</param>
+        /// <param name="url">请求 URL</param>
         /// <param name="sts">未使用</param>
         /// <returns>返回响应内容，失败时返回空字符串</returns>
-        public string GetWmsData(string value, string sts)
+        public string GetWmsData(string url, string sts)
         {
             string result = "";
             try
             {
-                Log.WriteLog($"WCS调用MES 入库接口发送:{value}");
-
-                string url = $"{value}";
+                Log.WriteLog($"WCS调用MES 入库接口发送:{url}");
 
                 // 创建 HTTP 请求
                 var request = WebRequest.Create(url) as HttpWebRequest;
