@@ -53,12 +53,12 @@ namespace WmsMobileServe.Utils.HttpUtils
                     Encoder = JavaScriptEncoder.Create(UnicodeRanges.All),
                     MaxDepth = 999
                 };
-                var newStr = JsonSerializer.Serialize(requestEntity, jsonOption);
-                apiResponseInfo.RequestMsg = newStr;
+                var requestJson = JsonSerializer.Serialize(requestEntity, jsonOption);
+                apiResponseInfo.RequestMsg = requestJson;
                 // IsSend is set before the network call, so true together with a set Exception
                 // means the failure came while sending or reading.
                 apiResponseInfo.IsSend = true;
-                HttpContent httpContent = new StringContent(newStr, System.Text.Encoding.UTF8, "application/json");
+                HttpContent httpContent = new StringContent(requestJson, System.Text.Encoding.UTF8, "application/json");
                 // .Result blocks the calling thread. A timeout surfaces as an AggregateException
                 // caught below, and the HTTP status is never checked, so error pages are parsed
                 // like normal bodies.

@@ -169,23 +169,23 @@ public class StockInService
                 return MobileApiResponse.Fail("未找到RK打印任务单！");
             }
 
-            var tRelatedtBoxNumbeList =
+            var existingRelatedBoxNumbers =
                 CuxRelatedBoxNumberStaticManager.crbnDao.SelectByBoxNo(trkWareNotice.First().BarCode);
             
             // When the linked box has status "0", the vehicle must already be bound with a vendor
             // and to the same ERP number.
-            if (tRelatedtBoxNumbeList.Count >0 &&tRelatedtBoxNumbeList.First()?.BOX_STS == "0")
+            if (existingRelatedBoxNumbers.Count >0 &&existingRelatedBoxNumbers.First()?.BOX_STS == "0")
             {
-                var tonGoodsShleves =
+                var firstBoundShelf =
                     CuxWmsOnGoodsStaticManager.onGoodsShelfDao.SelectWithVehicleNo(request.VehicleNo).FirstOrDefault() ??
                     new TOnGoodsShelf();
                 
-                if (tonGoodsShleves.VENDOR_ID == null)
+                if (firstBoundShelf.VENDOR_ID == null)
                 {
                     return MobileApiResponse.Fail("箱号未绑定过ERP单号！");
                 }
 
-                if (tonGoodsShleves.ORDERS_CODE != request.List[0].ErpNo)
+                if (firstBoundShelf.ORDERS_CODE != request.List[0].ErpNo)
                 {
                     return MobileApiResponse.Fail("本次ERP单号与与上次绑定ERP单号不一致！");
                 }
@@ -440,7 +440,7 @@ public class StockInService
                 InformationObtaining.GetKv0StockInfo(request), null, ledIn);
             
             // Indexes the same detail as the loop, so Related_Tray_Number equals its BOX_LABEL.
-            var tempNum = 0;
+            var detailIndex = 0;
             foreach (var detail in request.BindingGoodsDetails)
             {
                 cuxRelatedBoxNumbers.Add(new CuxRelatedBoxNumber()
@@ -470,7 +470,7 @@ public class StockInService
                     WAREHOUSE_SING = key,
                     VEHIVLE_NO = request.VehicleNo,
                     RELATED_INSTSTS = "true",
-                    Related_Tray_Number = request.BindingGoodsDetails[tempNum++].RkBoxSubcode
+                    Related_Tray_Number = request.BindingGoodsDetails[detailIndex++].RkBoxSubcode
                 });
             }
 

@@ -13,7 +13,6 @@ public class BaseDao
     /// </summary>
     public DataBaseClient dataBaseClient()
     {
-        var sqlSugarScope = ServeDictionary.DatSqlSugarScopeMap.TryGetValue("WMS", out var clientLocal) ? clientLocal : new System.Lazy<DataBaseClient>().Value;
-        return sqlSugarScope;
+        return ServeDictionary.DatSqlSugarScopeMap.TryGetValue("WMS", out var clientLocal) ? clientLocal : new System.Lazy<DataBaseClient>().Value;
     }
 }

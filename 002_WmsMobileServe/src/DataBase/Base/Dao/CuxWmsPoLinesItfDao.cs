@@ -44,8 +44,7 @@ public class CuxWmsPoLinesItfDao
     /// <returns></returns>
     public List<CuxWmsPoLinesItfView> SelectCanUse(string orderId,long? goodId)
     {
-        var poLinesItf = CuxWmsPoLinesItfStaticManager.cuxWmsPoLinesItfSimpleClient;
-        return poLinesItf.AsQueryable()
+        return CuxWmsPoLinesItfStaticManager.cuxWmsPoLinesItfSimpleClient.AsQueryable()
             .Select<CuxWmsPoLinesItfView>().Where(
                 s =>
                     s.PoHeaderId == Convert.ToInt32(orderId) &&

@@ -38,7 +38,7 @@ public class TOnGoodsShelfDao
         CommonProcess.SetZone(onGoodsShelfs);
         // Budget of checks: while it is above zero, a sign with no existing rows is skipped. Once
         // it is used up, the update runs even if no row matches.
-        var i = 20;
+        var checkBudget = 20;
         // A failed attempt is tried again after 200 ms, at most 5 times; then nothing is committed
         // and false is returned.
         var retries = 5;
@@ -51,7 +51,7 @@ public class TOnGoodsShelfDao
                        {
                            if(!CuxWmsOnGoodsStaticManager.onGoodsShelfSimpleClient.IsAny(
                                   CommonOperation.WhereJoin(new TOnGoodsShelf() { WAREHOUSE_SING = value.Item1 }))&&
-                              i-->0)
+                              checkBudget-->0)
                                continue;
                            // Only STOCK_IN_NUM changes; the other two columns are written back
                            // with their own values.
