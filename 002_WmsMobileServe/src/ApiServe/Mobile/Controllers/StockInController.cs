@@ -140,8 +140,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Controllers
             )
         {
             var tVehicleInServe = AppHost.Context.Resolve<TVehicleInServe>();
-            var result = tVehicleInServe.BindingInOrder(request);
-            return result;
+            return tVehicleInServe.BindingInOrder(request);
         }
 
 
@@ -156,8 +155,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Controllers
             )
         {
             var tVehicleInServe = AppHost.Context.Resolve<TVehicleInServe>();
-            var result = tVehicleInServe.BindingInEbsOldOrder(request);
-            return result;
+            return tVehicleInServe.BindingInEbsOldOrder(request);
         }
 
 
@@ -172,8 +170,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Controllers
             )
         {
             var tVehicleInServe = AppHost.Context.Resolve<TVehicleInServe>();
-            var result = tVehicleInServe.BindingInEbsOrder(request);
-            return result;
+            return tVehicleInServe.BindingInEbsOrder(request);
         }
     }
 }
