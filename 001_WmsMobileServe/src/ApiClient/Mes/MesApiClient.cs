@@ -38,8 +38,7 @@ public class MesApiClient : WebApiClient
         };
         // Blocks on the async call with .Result, so the calling thread is held until the request
         // finishes.
-        var apiResp = HttpGetAsync(dic, OutBoxInfoPath).Result;
-        return apiResp;
+        return HttpGetAsync(dic, OutBoxInfoPath).Result;
     }
 
     /// <summary>

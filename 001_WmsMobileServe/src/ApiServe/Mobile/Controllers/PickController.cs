@@ -1,5 +1,5 @@
 using Microsoft.AspNetCore.Mvc;
-using WmsMobileServe.ApiServe.Mobile.Services;
+using WmsMobileServe.ApiServe.Mobile.Service;
 using WmsMobileServe.ApiServe.Mobile.Vo;
 using WmsMobileServe.DataBase.Base.Po;
 
@@ -26,8 +26,7 @@ public class PickController : ControllerBase
         {
             // A new service is created on each call, so no state carries over between requests.
             var service = new PickService();
-            var response = service.GetPickGoodsOrderList(vehicleNo);
-            return response;
+            return service.GetPickTask(vehicleNo);
         }
         catch (Exception e)
         {
@@ -48,8 +47,7 @@ public class PickController : ControllerBase
         try
         {
             var service = new PickService();
-            var response = service.PickComplete(request);
-            return response;
+            return service.PickComplete(request);
         }
         catch (Exception e)
         {

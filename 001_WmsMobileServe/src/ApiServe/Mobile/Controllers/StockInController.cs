@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Mvc;
 using WmsMobileServe.ApiClient.Mes.Dto;
-using WmsMobileServe.ApiServe.Mobile.Services;
+using WmsMobileServe.ApiServe.Mobile.Service;
 using WmsMobileServe.ApiServe.Mobile.Vo;
 using WmsMobileServe.DataBase.Base.Po;
 
@@ -38,8 +38,7 @@ public class StockInController : ControllerBase
         try
         {
             var service = new StockInService();
-            var response = service.EmptyVehicleIn(request);
-            return response;
+            return service.EmptyVehicleIn(request);
         }
         catch (Exception e)
         {
@@ -58,8 +57,7 @@ public class StockInController : ControllerBase
         try
         {
             var service = new StockInService();
-            var response = service.BindingVehicleIn(request);
-            return response;
+            return service.BindingVehicleIn(request);
         }
         catch (Exception e)
         {
@@ -77,8 +75,7 @@ public class StockInController : ControllerBase
         {
             // Takes no filter, so the caller gets whatever list the service returns.
             var service = new StockInService();
-            var response = service.GetCuxData();
-            return response;
+            return service.GetCuxData();
         }
         catch (Exception e)
         {
@@ -96,8 +93,7 @@ public class StockInController : ControllerBase
         try
         {
             var service = new StockInService();
-            var response = service.GetCanUseGoods(request);
-            return response;
+            return service.GetCanUseGoods(request);
         }
         catch (Exception e)
         {
@@ -116,8 +112,7 @@ public class StockInController : ControllerBase
         {
             // A null or empty boxNo from the query string is passed to the service unchanged.
             var service = new StockInService();
-            var response = service.GetGoodsDetail(boxNo);
-            return response;
+            return service.GetGoodsDetail(boxNo);
         }
         catch (Exception e)
         {
@@ -138,8 +133,7 @@ public class StockInController : ControllerBase
             var service = new StockInService();
             // The MES, EBS and old EBS binding routes take different request shapes and call
             // separate service methods; changing one route does not affect the others.
-            var response = service.BindingVehicleInMes(request);
-            return response;
+            return service.BindingVehicleInMes(request);
         }
         catch (Exception e)
         {
@@ -160,8 +154,7 @@ public class StockInController : ControllerBase
             var service = new StockInService();
             // Kept as a separate route, so clients still posting the old EBS request shape keep
             // working.
-            var response = service.BindingVehicleInEbsOld(request);
-            return response;
+            return service.BindingVehicleInEbsOld(request);
         }
         catch (Exception e)
         {
@@ -180,8 +173,7 @@ public class StockInController : ControllerBase
         try
         {
             var service = new StockInService();
-            var response = service.BindingVehicleInEbs(request);
-            return response;
+            return service.BindingVehicleInEbs(request);
         }
         catch (Exception e)
         {

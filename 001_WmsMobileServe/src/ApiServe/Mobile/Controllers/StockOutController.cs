@@ -1,5 +1,5 @@
 using Microsoft.AspNetCore.Mvc;
-using WmsMobileServe.ApiServe.Mobile.Services;
+using WmsMobileServe.ApiServe.Mobile.Service;
 using WmsMobileServe.ApiServe.Mobile.Vo;
 
 namespace WmsMobileServe.ApiServe.Mobile.Controllers;
@@ -21,7 +21,6 @@ public class StockOutController : ControllerBase
         // Unlike the other controllers there is no try/catch here, so an exception reaches the
         // framework's error handling instead of becoming a MobileApiResponse error.
         var service = new StockOutService();
-        var response = service.OutVehicle();
-        return response;
+        return service.OutEmptyVehicle();
     }
 }

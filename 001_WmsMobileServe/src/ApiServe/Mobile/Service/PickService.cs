@@ -14,18 +14,17 @@ public class PickService {
     /// An empty list still returns a response with only a message and no code set to 200.
     /// </summary>
     public MobileApiResponse<List<TPickGoods>> GetPickTask(string vehicleNo) {
-        var body = BaseUtil.DepletePackaging(response => {
+        return BaseUtil.DepletePackaging(response => {
             List<TPickGoods>? list = GenericUtils.Singleton<TPickingGoodsDao>().SelectPickTask(vehicleNo);
             if (list.Count == 0) {
                 return response.WithMessage("未查询到对应的任务数据").GetData();
             }
             return response.WithCode(200).WithData(list).GetData();
         });
-        return body;
     }
 
     public MobileApiResponse PickComplete(List<PickCompleteDto> request) {
-        var body = BaseUtil.DepletePackaging(response => {
+        return BaseUtil.DepletePackaging(response => {
             List<(string containerID, string serialNumber, decimal? qty)> pickData = request
                 .Select(item => (item.ContainerID, item.SerialNumber, (decimal?)item.OrderedQuantity)).ToList();
             bool complete = GenericUtils.Singleton<TPickingGoodsDao>().PickComplete(pickData);
@@ -33,6 +32,5 @@ public class PickService {
                 ? response.Success(response, "拣货完成").GetData()
                 : response.Fail(response, "拣货失败").GetData();
         });
-        return body;
     }
 }

@@ -22,7 +22,7 @@ public class StockInService {
     /// Only GoodsId is filled; every other notice field goes out empty, with the empty-box CTL.
     /// </summary>
     public MobileApiResponse EmptyVehicleIn(EmptyVehicleInReq request) {
-        var body = BaseUtil.DepletePackaging(response => {
+        return BaseUtil.DepletePackaging(response => {
             List<TRKWareNoticeTab> wareNoticeTabList = [new() {
                 GoodsId = request.GoodsId
             }];
@@ -31,14 +31,12 @@ public class StockInService {
                 ? response.Success().GetData()
                 : response.Fail("空箱入库通知单创建失败").GetData();
         });
-
-        return body;
     }
     #endregion
 
 
     public MobileApiResponse<GetGoodsDetailResp> GetGoodsDetail(string boxNo) {
-        var body = BaseUtil.DepletePackaging<GetGoodsDetailResp>(response => {
+        return BaseUtil.DepletePackaging<GetGoodsDetailResp>(response => {
             //先走MES接口，失败才走EBS查
             MesCoreWebApiRes<MesResTemplateEntity>? getContainerDetailsRes = ApiMesClient.GetContainerDetails(boxNo);
             // The MES result is tried first; EBS is asked only when MES failed or returned
@@ -54,24 +52,21 @@ public class StockInService {
                     : response.Fail<GetGoodsDetailResp>("MES_ERROR_CODE:" + getContainerDetailsRes?.ErrorCode + ";MES_ERROR_MESSAGE:" + getContainerDetailsRes?.ErrorMessage).GetData();
             }
         });
-
-        return body;
     }
 
     public MobileApiResponse<CuxWmsPoLinesItfView> GetCanUseGoods(GetCanUseGoodsRequest request) {
-        var body = BaseUtil.DepletePackaging(response => {
+        return BaseUtil.DepletePackaging(response => {
             List<CuxWmsPoLinesItfView> viewList = GenericUtils.Singleton<CuxWmsPoLinesItfDao>().SelectCanUse(request.OrderId, request.GoodsId);
             // Only the first matching line is returned, even when several PO lines match.
             return viewList.Count > 0
                 ? response.Success<CuxWmsPoLinesItfView>().WithData(viewList.First()).GetData()
                 : response.Fail<CuxWmsPoLinesItfView>().GetData();
         });
-        return body;
     }
 
 
     public MobileApiResponse BindingVehicleIn(BindingVehicleInRequest request) {
-        var body = BaseUtil.DepletePackaging(response => {
+        return BaseUtil.DepletePackaging(response => {
             var onGoodsDao = GenericUtils.Singleton<TOnGoodsShelfDao>();
             List<TOnGoodsShelf> selectWithVehicleNo = onGoodsDao.SelectWithVehicleNo(request.VehicleNo);
             // Stops when the vehicle already has pending rows, so one vehicle cannot be bound
@@ -100,11 +95,10 @@ public class StockInService {
 
             return MobileApiResponse.Success();
         });
-        return body;
     }
 
     public MobileApiResponse BindingVehicleInMes(BindingVehicleInReq request) {
-        var body = BaseUtil.DepletePackaging(response => {
+        return BaseUtil.DepletePackaging(response => {
             var inService = GenericUtils.Singleton<StockInService>();
             // Data is null when GetCuxData finds no rows; the loop then runs zero times and the
             // MES lookup below takes over.
@@ -185,7 +179,6 @@ public class StockInService {
 
             return MobileApiResponse.Success();
         });
-        return body;
     }
 
     /// <summary>
@@ -201,7 +194,7 @@ public class StockInService {
 
 
     public MobileApiResponse BindingVehicleInEbsOld(BindingVehicleInEbsOldReq request) {
-        var body = BaseUtil.DepletePackaging(response => {
+        return BaseUtil.DepletePackaging(response => {
             // 根据入参按车号查询
             var onGoodsDao = GenericUtils.Singleton<TOnGoodsShelfDao>();
             List<TOnGoodsShelf> selectWithVehicleNo = onGoodsDao.SelectWithVehicleNo(request.VehicleNo);
@@ -224,11 +217,10 @@ public class StockInService {
 
             return MobileApiResponse.Success();
         });
-        return body;
     }
 
     public MobileApiResponse BindingVehicleInEbs(BindingVehicleInEbsReq request) {
-        var body = BaseUtil.DepletePackaging(response => {
+        return BaseUtil.DepletePackaging(response => {
             var inService = GenericUtils.Singleton<StockInService>();
             List<CuxWmsPoLinesItf> cuxWmsPoLinesItfs = inService.GetCuxData().Data ?? [];
             // Data is null when GetCuxData finds no rows, which this check answers with the fail
@@ -248,7 +240,6 @@ public class StockInService {
                 ? response.Success(message: response.Message + ",本次入库" + trkNoticeTabList.Count + "条数据成功!").GetData()
                 : response.Fail(response.Message).GetData();
         });
-        return body;
     }
 
 

@@ -17,7 +17,7 @@ namespace WmsMobileServe.ApiServe.Mobile.Service;
 public partial class StockOutService {
 
     public MobileApiResponse OutEmptyVehicle() {
-        var body = BaseUtil.DepletePackaging(response => {
+        return BaseUtil.DepletePackaging(response => {
             TPickingGoodsDao stockDao = GenericUtils.Singleton<TPickingGoodsDao>();
             List<TMiStock> tMiStocks = stockDao.SelectEmptyBox(EnumCtl.EMPTY_P24);
             if (tMiStocks.Count == 0) {
@@ -37,6 +37,5 @@ public partial class StockOutService {
 
             return response.Success(response, "SUCCESS", stringBuilder.ToString()).GetData();
         });
-        return body;
     }
 }
